@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class AdManager : MonoBehaviour {
+
+	public GameObject panel;
+	public GameObject rewarded;
+	public GameObject unlock;
+	
+	string zone= "rewardedVideo";
+	
+	// Use this for initialization
+	void Awake () {
+		zone= "rewardedVideo";
+	
+		
+	}
+
+	public void ShowAd(){
+		
+	}
+
+	
+	/// <summary>
+	/// Only hides the rewarded object; panel and unlock are left unchanged.
+	/// </summary>
+	void RemoveRewardedVid(){
+		
+		rewarded.SetActive(false);
+	}
+
+
+}
