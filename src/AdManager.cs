@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 public class AdManager : MonoBehaviour {
 
@@ -16,7 +17,15 @@ public class AdManager : MonoBehaviour {
 	}
 
 	public void ShowAd(){
-		
+		if (Advertisement.IsReady (zone)) {
+			ShowOptions options = new ShowOptions ();
+			options.resultCallback = result => {
+				if (result == ShowResult.Finished) {
+					RemoveRewardedVid ();
+				}
+			};
+			Advertisement.Show (zone, options);
+		}
 	}
 
 	

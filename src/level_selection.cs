@@ -35,7 +35,7 @@ public class level_selection : MonoBehaviour {
 		}
 	}
 
-	void level1() {
+	public void level1() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 1);
 		Debug.Log ("Level 1");
