@@ -129,9 +129,8 @@ public class level_selection : MonoBehaviour {
 	}
 
 	void common() {
-		// Here the click plays when Sound is 0, the opposite of clickSound, so one press with
-		// sound on plays the click once, from clickSound.
-		if (PlayerPrefs.GetInt ("Sound") == 0) {
+		// As in clickSound, the click plays only when Sound is 1.
+		if (PlayerPrefs.GetInt ("Sound") == 1) {
 			GameObject.Find ("click").GetComponent<AudioSource>().Play	();
 		}
 		level_sel.SetActive (false);

@@ -19,9 +19,8 @@ public class mainUI : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Each menu load turns the music on and writes Sound as 1 before the checks below read it.
+		// Each menu load turns the music on; the checks below then follow the saved Sound value.
 		GameObject.Find("bg_music").GetComponent<AudioSource>().volume = 1;
-		PlayerPrefs.SetInt ("Sound", 1);
 		Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID");
 		banner = "YOUR_ADMOB_BANNER_UNIT_ID";
 		inter = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";

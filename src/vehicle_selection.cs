@@ -28,6 +28,7 @@ public class vehicle_selection : MonoBehaviour {
 
 	void Start(){
 		val=0;
+		PlayerPrefs.SetInt ("VehicleSelection", val);
 		GameObject.Find ("coin_value").GetComponent<Text> ().enabled = false;
 		admob.Admob.Instance().initAdmob(mainUI.banner,mainUI.inter);
 		admob.Admob.Instance ().loadInterstitial ();

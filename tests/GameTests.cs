@@ -86,6 +86,11 @@ public class GameTests : IDisposable
 		Assert.Equal (1, music.volume);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Sound"));
 		Assert.True (Shown ("Sound On"));
+		Do ("tap mainUI sound_on");
+		Open (1);
+		Do ("wait 0.02");
+		Assert.Equal (0, Get ("bg_music").GetComponent<AudioSource> ().volume);
+		Assert.True (Shown ("Sound Off"));
 	}
 
 	[Fact]
@@ -170,6 +175,9 @@ public class GameTests : IDisposable
 		Assert.Equal (1, Engine.ActiveScene);
 		Do ("tap vehicle_selection press_left", "tap vehicle_selection VehicleSelSelect", "wait 1.1");
 		Assert.Equal (2, Engine.ActiveScene);
+		Open (1);
+		Do ("wait 0.02", "tap vehicle_selection VehicleSelSelect", "wait 1.1", "wait 0.02");
+		Assert.Equal ("Vehicle 1", Get ("Vehicle").GetComponent<SkinnedMeshRenderer> ().materials [0].name);
 	}
 
 	[Fact]
