@@ -6,7 +6,7 @@ public class level_selection : MonoBehaviour {
 	public GameObject loading, vehicle_sel, level_sel, enviroment;
 	public GameObject[] button;
 
-	int hlA1;
+	int highestLevel;
 
 	// Use this for initialization
 	void Start () {
@@ -28,9 +28,9 @@ public class level_selection : MonoBehaviour {
 			button [a].GetComponent<Button> ().interactable = true;
 		}
 
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 
-		for (int c = hlA1; c < 9; c++) {
+		for (int c = highestLevel; c < 9; c++) {
 			button [c].GetComponent<Button> ().interactable = false;
 		}
 	}
@@ -47,10 +47,10 @@ public class level_selection : MonoBehaviour {
 		PlayerPrefs.SetInt ("SelectLevel", 2);
 
 		Debug.Log ("Level 2");
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
 		// Level n is only entered when HighestLevel is at least n - 1; SelectLevel is saved either
 		// way.
-		if (hlA1 >= 1) {
+		if (highestLevel >= 1) {
 			common ();
 		}
 	}
@@ -59,8 +59,8 @@ public class level_selection : MonoBehaviour {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 3);
 
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 2) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 2) {
 			common ();
 		}
 	}
@@ -68,8 +68,8 @@ public class level_selection : MonoBehaviour {
 	public void level4() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 4);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 3) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 3) {
 			common ();
 		}
 	}
@@ -77,8 +77,8 @@ public class level_selection : MonoBehaviour {
 	public void level5() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 5);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 4) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 4) {
 			common ();
 		}
 	}
@@ -86,8 +86,8 @@ public class level_selection : MonoBehaviour {
 	public void level6() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 6);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 5) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 5) {
 			common ();
 		}
 	}
@@ -95,8 +95,8 @@ public class level_selection : MonoBehaviour {
 	public void level7() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 7);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 6) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 6) {
 			common ();
 		}
 	}
@@ -104,8 +104,8 @@ public class level_selection : MonoBehaviour {
 	public void level8() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 8);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 7) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 7) {
 			common ();
 		}
 	}
@@ -113,8 +113,8 @@ public class level_selection : MonoBehaviour {
 	public void level9() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 9);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 8) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 8) {
 			common ();
 		}
 	}
@@ -122,8 +122,8 @@ public class level_selection : MonoBehaviour {
 	public void level10() {
 		mainUI.clickSound ();
 		PlayerPrefs.SetInt ("SelectLevel", 10);
-		hlA1 = PlayerPrefs.GetInt ("HighestLevel");
-		if (hlA1 >= 9) {
+		highestLevel = PlayerPrefs.GetInt ("HighestLevel");
+		if (highestLevel >= 9) {
 			common ();
 		}
 	}
