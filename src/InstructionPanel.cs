@@ -10,12 +10,12 @@ using UnityEngine.UI;
 public class InstructionPanel : MonoBehaviour {
 
 	public Text instruction_text;
-    int str_l;
+    int typedLength;
 	string str = "Obsario";
 	public GameObject ok_btn;
 	public GameObject inst_panel;
 	public GameObject EasyTouchCanvas;
-    string str2;
+    string typedText;
 
 	
 	void Start () {
@@ -23,7 +23,7 @@ public class InstructionPanel : MonoBehaviour {
 
 		// Disables the touch canvas so the player can't move while reading.
 		EasyTouchCanvas.gameObject.GetComponent<Canvas>().enabled = false; 
-		str_l = 0;
+		typedLength = 0;
 
         // Levels outside 1 to 10 keep the default text.
         int LevelValue = PlayerPrefs.GetInt("SelectLevel");
@@ -75,10 +75,10 @@ public class InstructionPanel : MonoBehaviour {
 
    void showString()
     {
-        if(str_l <str.Length)
+        if(typedLength <str.Length)
         {
-            str_l += 1;
-            str2 = str.Substring(0, str_l);
+            typedLength += 1;
+            typedText = str.Substring(0, typedLength);
             // Reschedules itself every 0.05 s until the text is complete, so a 40-character goal
             // takes about 2 s to appear.
             Invoke("showString", 0.05f);
@@ -91,7 +91,7 @@ public class InstructionPanel : MonoBehaviour {
 
         // Looks the label up by the object name "instruction_text" on every step, so renaming that
         // object breaks the typing.
-        GameObject.Find("instruction_text").GetComponent<Text>().text = str2;
+        GameObject.Find("instruction_text").GetComponent<Text>().text = typedText;
     }
 	public void okbtneasytouch()
 	{
