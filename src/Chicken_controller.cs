@@ -6,7 +6,6 @@ public class Chicken_controller : MonoBehaviour {
 	void Start () {
 
 
-		Animator anim = chicken_anim.GetComponent<Animator>();
 	}
 	
 

@@ -22,7 +22,7 @@ public class InstructionPanel : MonoBehaviour {
 		ok_btn.SetActive (false);
 
 		// Disables the touch canvas so the player can't move while reading.
-		EasyTouchCanvas.gameObject.GetComponent<Canvas>().enabled = false; 
+		EasyTouchCanvas.GetComponent<Canvas>().enabled = false; 
 		typedLength = 0;
 
         // Levels outside 1 to 10 keep the default text.
@@ -96,7 +96,7 @@ public class InstructionPanel : MonoBehaviour {
 	public void okbtneasytouch()
 	{
 		inst_panel.SetActive (false);
-		EasyTouchCanvas.gameObject.GetComponent<Canvas>().enabled = true; 
+		EasyTouchCanvas.GetComponent<Canvas>().enabled = true; 
 
 
 	}
